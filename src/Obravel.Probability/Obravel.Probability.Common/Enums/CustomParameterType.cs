@@ -1,0 +1,7 @@
+namespace Obravel.Probability.Common.Enums;
+
+public enum CustomParameterType
+{
+    LootItemFileName,
+    Version
+}
