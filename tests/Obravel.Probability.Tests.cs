@@ -14,6 +14,6 @@ public class ProbabilityLogicTests
         var to = Random.Shared.Next();
         ProbabilityLogic.UpdateProbability(new Dictionary<int, List<SlotArea>> { [101] = [new SlotArea { To = to }] }, "loot.xml", out var count);
         Assert.True(ProbabilityLogic.UpdateCache(out count));
-        Assert.Contains($"\"To\":{to}", (string)ConnectionMultiplexer.Connect("localhost").GetDatabase().StringGet("BaseItemProbability"));
+        Assert.Contains($"\"To\":{to}", ConnectionMultiplexer.Connect("localhost").GetDatabase().StringGet("BaseItemProbability").ToString());
     }
 }
