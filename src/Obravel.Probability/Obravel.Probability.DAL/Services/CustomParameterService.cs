@@ -9,7 +9,8 @@ public class CustomParameterService
 
     public static int IncreaseVersion(ProbabilityContext uow, CustomParameterType type)
     {
-        var parameter = FirstOrCreate(uow, type);
-        return int.Parse(parameter.Value = (int.Parse(parameter.Value) + 1).ToString());
+        var version = int.Parse(FirstOrCreate(uow, type).Value) + 1;
+        Update(uow, type, version.ToString());
+        return version;
     }
 }
